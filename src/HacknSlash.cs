@@ -1,6 +1,5 @@
 using HarmonyLib;
 using System.Collections.Generic;
-using TMPro;
 using UnityEngine;
 using static Warfare_StatusEffects.StatusEffects.HacknSlash;
 

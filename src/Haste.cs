@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TMPro;
 using UnityEngine;
 using HarmonyLib;
 using static Warfare_StatusEffects.StatusEffects.Haste;

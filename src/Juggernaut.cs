@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using HarmonyLib;
 using static Warfare_StatusEffects.StatusEffects.Juggernaut;
-using UnityEngine.EventSystems;
-using TMPro;
 
 namespace Warfare_StatusEffects.StatusEffects
 {
