@@ -35,8 +35,8 @@ namespace Warfare_StatusEffects.StatusEffects
                 if (hit.GetAttacker() != Player.m_localPlayer) return;
                 if (WarfareUtils.TryGetAttackWeapon(out string weaponName) && Targets.TryGetValue(weaponName, out int value))
                 {
-                    // Decapitator5 uses the same effect names. AddSE only registers a name once,
-                    // so effects from one of the two classes serve both.
+                    // Decapitator5 counts under a name of its own. The resistance effect's name is
+                    // shared, and AddSE registers it once, so one class serves both.
                     __instance.m_seman.AddStatusEffect("Warfare_Decapitator".GetStableHashCode(), true, value);
                 }
             }
@@ -134,8 +134,8 @@ namespace Warfare_StatusEffects.StatusEffects
             // CopyOtherDB postfixes end up here.
             if (!ObjectDB.instance || ObjectDB.instance.m_items.Count == 0 ||
                 !ObjectDB.instance.GetItemPrefab("Amber")) return;
-            // Checking by name keeps repeat calls, and the Decapitator5 copy, from adding a
-            // duplicate.
+            // Checking by name keeps repeat calls, and Decapitator5's copy of the resistance
+            // effect, from adding a duplicate.
             if (!odb.m_StatusEffects.Find(se => se.name == "Warfare_Decapitator"))
             {
                 var val = ScriptableObject.CreateInstance<SE_Warfare_Decapitator>();

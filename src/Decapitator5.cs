@@ -34,9 +34,9 @@ namespace Warfare_StatusEffects.StatusEffects
                 if (hit.GetAttacker() != Player.m_localPlayer) return;
                 if (WarfareUtils.TryGetAttackWeapon(out string weaponName) && Targets.TryGetValue(weaponName, out int value))
                 {
-                    // Decapitator4 uses the same effect names. AddSE only registers a name once,
-                    // so effects from one of the two classes serve both.
-                    __instance.m_seman.AddStatusEffect("Warfare_Decapitator".GetStableHashCode(), true, value);
+                    // The counter has a name of its own, apart from Decapitator4's four-hit counter.
+                    // The resistance effect's name is shared, and one registration serves both.
+                    __instance.m_seman.AddStatusEffect("Warfare_Decapitator5".GetStableHashCode(), true, value);
                 }
             }
         }
@@ -47,7 +47,7 @@ namespace Warfare_StatusEffects.StatusEffects
 
             public void OnEnable()
             {
-                name = "Warfare_Decapitator";
+                name = "Warfare_Decapitator5";
                 m_tooltip = "Decapitator";
                 m_name = "Decapitator";
                 m_ttl = 6f;
@@ -133,9 +133,9 @@ namespace Warfare_StatusEffects.StatusEffects
             // CopyOtherDB postfixes end up here.
             if (!ObjectDB.instance || ObjectDB.instance.m_items.Count == 0 ||
                 !ObjectDB.instance.GetItemPrefab("Amber")) return;
-            // Checking by name keeps repeat calls, and the Decapitator4 copy, from adding a
-            // duplicate.
-            if (!odb.m_StatusEffects.Find(se => se.name == "Warfare_Decapitator"))
+            // Checking by name keeps repeat calls, and Decapitator4's copy of the resistance
+            // effect, from adding a duplicate.
+            if (!odb.m_StatusEffects.Find(se => se.name == "Warfare_Decapitator5"))
             {
                 var val = ScriptableObject.CreateInstance<SE_Warfare_Decapitator>();
                 odb.m_StatusEffects.Add(val);

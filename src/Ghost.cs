@@ -53,7 +53,7 @@ namespace Warfare_StatusEffects.StatusEffects
                 m_icon = Icon;
             }
 
-            public void ModifySpeed(float baseSpeed, ref float speed)
+            public override void ModifySpeed(float baseSpeed, ref float speed)
             {
                 // Example: item level 2 with three stacks gives speed × (1 + 0.05 × 2 × 3) = ×
                 // 1.3.

@@ -102,7 +102,7 @@ namespace Warfare_StatusEffects.StatusEffects
             /// <summary>
             /// Speed is scaled by 1.4. Worked example: a speed of 5 becomes 7.
             /// </summary>
-            public void ModifySpeed(float baseSpeed, ref float speed)
+            public override void ModifySpeed(float baseSpeed, ref float speed)
             {
                 speed *= 1.4f;
             }

@@ -87,7 +87,7 @@ public static class Pinned
 			m_ttl = itemLevel;
 		}
 
-		public void ModifySpeed(float baseSpeed, ref float speed)
+		public override void ModifySpeed(float baseSpeed, ref float speed)
 		{
 			speed = 0.0f;
 		}

@@ -86,7 +86,7 @@ public static class PinnedFrozen
 			m_ttl = itemLevel;
 		}
 
-		public void ModifySpeed(float baseSpeed, ref float speed)
+		public override void ModifySpeed(float baseSpeed, ref float speed)
 		{
 			speed = -0.35f;
 		}

@@ -426,7 +426,7 @@ public class Recipe : ScriptableObject
 
 public class Piece : MonoBehaviour
 {
-    public enum PieceCategory { Misc, Crafting, BuildingWorkbench, BuildingStonecutter, Furniture, Max }
+    public enum PieceCategory { Misc, Crafting, BuildingWorkbench, BuildingStonecutter, Furniture }
 
     public string m_name = "";
     public PieceCategory m_category;
