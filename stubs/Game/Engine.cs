@@ -42,8 +42,6 @@ namespace UnityEngine
                 go.transform.SetParent(null);
             }
         }
-
-        public static void DontDestroyOnLoad(Object obj) { }
     }
 
     public class GameObject : Object
@@ -170,8 +168,6 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localEulerAngles;
-        public Transform parent => m_parent;
-        public int childCount => m_children.Count;
         public Transform GetChild(int index) => m_children[index];
 
         internal override Component Copy()
@@ -234,7 +230,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime = 0.02f;
         public static float fixedDeltaTime = 0.02f;
     }
 

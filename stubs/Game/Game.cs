@@ -52,7 +52,6 @@ public class ZNetView : MonoBehaviour
 
 public class Character : MonoBehaviour
 {
-    public string m_name = "";
     public float m_health = 100f;
     public float m_speed = 4f;
     public HitData.DamageModifiers m_damageModifiers;
@@ -401,7 +400,6 @@ public class ItemDrop : MonoBehaviour
 
         public class SharedData
         {
-            public string m_name = "";
             public float m_maxDurability = 100f;
             public float m_blockPower;
             public Skills.SkillType m_skillType = Skills.SkillType.Swords;
@@ -417,7 +415,6 @@ public class Recipe : ScriptableObject
 {
     public ItemDrop m_item;
     public int m_amount = 1;
-    public bool m_enabled = true;
     public float m_qualityResultAmountMultiplier = 1f;
     public CraftingStation m_craftingStation;
     public int m_minStationLevel = 1;
@@ -428,7 +425,6 @@ public class Piece : MonoBehaviour
 {
     public enum PieceCategory { Misc, Crafting, BuildingWorkbench, BuildingStonecutter, Furniture }
 
-    public string m_name = "";
     public PieceCategory m_category;
     public CraftingStation m_craftingStation;
     public Requirement[] m_resources = Array.Empty<Requirement>();
@@ -501,7 +497,7 @@ public class Projectile : MonoBehaviour
 
 public class Skills : MonoBehaviour
 {
-    public enum SkillType { None, Swords, Knives, Clubs, Polearms, Spears, Blocking, Axes, Bows }
+    public enum SkillType { None, Swords }
 
     public List<SkillDef> m_skills = new();
     private readonly Dictionary<SkillType, Skill> m_skillData = new();

@@ -43,7 +43,6 @@ namespace BepInEx
     {
         public BepInPlugin Metadata { get; internal set; }
         public BaseUnityPlugin Instance { get; internal set; }
-        public string Location { get; internal set; }
     }
 
     public abstract class BaseUnityPlugin : MonoBehaviour
@@ -57,7 +56,7 @@ namespace BepInEx
             var metadata = GetType().GetCustomAttribute<BepInPlugin>();
             Config = new ConfigFile(Path.Combine(Paths.ConfigPath, metadata.GUID + ".cfg"), false);
             Logger = new ManualLogSource(metadata.Name);
-            Info = new PluginInfo { Metadata = metadata, Instance = this, Location = GetType().Assembly.Location };
+            Info = new PluginInfo { Metadata = metadata, Instance = this };
             Chainloader.PluginInfos[metadata.GUID] = Info;
         }
     }
@@ -73,7 +72,7 @@ namespace BepInEx.Bootstrap
 
 namespace BepInEx.Logging
 {
-    public enum LogLevel { Error = 2, Warning = 4, Message = 8, Info = 16, Debug = 32 }
+    public enum LogLevel { Error = 2, Warning = 4, Info = 16 }
 
     public class ManualLogSource
     {
@@ -82,9 +81,7 @@ namespace BepInEx.Logging
         public void Log(LogLevel level, object data) => Console.WriteLine($"[{level,-7}:{SourceName,10}] {data}");
         public void LogError(object data) => Log(LogLevel.Error, data);
         public void LogWarning(object data) => Log(LogLevel.Warning, data);
-        public void LogMessage(object data) => Log(LogLevel.Message, data);
         public void LogInfo(object data) => Log(LogLevel.Info, data);
-        public void LogDebug(object data) => Log(LogLevel.Debug, data);
     }
 }
 
@@ -104,8 +101,7 @@ namespace BepInEx.Configuration
     public class ConfigDescription
     {
         public string Description { get; }
-        public object[] Tags { get; }
-        public ConfigDescription(string description, params object[] tags) { Description = description; Tags = tags; }
+        public ConfigDescription(string description) => Description = description;
         public static ConfigDescription Empty { get; } = new("");
     }
 
@@ -181,7 +177,6 @@ namespace BepInEx.Configuration
         public string ConfigFilePath { get; }
         public bool SaveOnConfigSet { get; set; } = true;
         public event EventHandler<SettingChangedEventArgs> SettingChanged;
-        public event EventHandler ConfigReloaded;
 
         public ConfigFile(string configPath, bool saveOnInit)
         {
@@ -230,7 +225,6 @@ namespace BepInEx.Configuration
                 }
             }
             finally { m_reloading = false; }
-            ConfigReloaded?.Invoke(this, EventArgs.Empty);
         }
 
         public void Save()
