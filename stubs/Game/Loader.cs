@@ -249,7 +249,9 @@ namespace BepInEx.Configuration
                     lines.Add("");
                 }
             }
-            File.WriteAllLines(ConfigFilePath, lines);
+            // Written whole, then put in place, so a reader never sees half a file.
+            File.WriteAllLines(ConfigFilePath + ".tmp", lines);
+            File.Move(ConfigFilePath + ".tmp", ConfigFilePath, true);
         }
 
         internal void OnSettingChanged(ConfigEntryBase entry)
