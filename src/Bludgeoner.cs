@@ -6,7 +6,7 @@ namespace Warfare_StatusEffects.StatusEffects
 {
     /// <summary>
     /// Blunt debuff. Five hits with a listed weapon while the counter effect lives are replaced by
-    /// the blunt-resistance effect.
+    /// the blunt shred-resistance effect.
     /// </summary>
     public static class Bludgeoner
     {
@@ -63,8 +63,8 @@ namespace Warfare_StatusEffects.StatusEffects
 
             public override void SetLevel(int itemLevel, float skillLevel)
             {
-                // Hits one to four only count. On the fifth, the resistance effect is added and
-                // this counter removes itself, so a later hit starts again from one.
+                // Hits one to four only count. On the fifth, the shred-resistance effect is added
+                // and this counter removes itself, so a later hit starts again from one.
                 stack++;
                 if (stack < 5) return;
                 m_character.m_seman.AddStatusEffect("Warfare_Bludgeoner_ShreadResistance".GetStableHashCode(), true, itemLevel);
@@ -110,8 +110,8 @@ namespace Warfare_StatusEffects.StatusEffects
 
             public override void ModifyDamageMods(ref HitData.DamageModifiers modifiers)
             {
-                // While this effect is active, the target takes blunt damage as Resistant.
-                modifiers.m_blunt = HitData.DamageModifier.Resistant;
+                // While this effect is active, the target takes blunt damage as Weak.
+                modifiers.m_blunt = HitData.DamageModifier.Weak;
             }
             
             

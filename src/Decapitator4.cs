@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Warfare_StatusEffects.StatusEffects
 {
     /// <summary>
-    /// Slash debuff. Four hits with a listed weapon add the slash-resistance effect.
+    /// Slash debuff. Four hits with a listed weapon add the slash shred-resistance effect.
     /// </summary>
     public static class Decapitator4
     {
@@ -56,8 +56,9 @@ namespace Warfare_StatusEffects.StatusEffects
 
             public override void SetLevel(int itemLevel, float skillLevel)
             {
-                // The fourth hit adds resistance and cuts the lifetime to 0.1 s. Further hits
-                // inside that window add it again; once the counter expires, hits count from one.
+                // The fourth hit adds the shred-resistance effect and cuts the lifetime to 0.1 s.
+                // Further hits inside that window add it again; once the counter expires, hits
+                // count from one.
                 stack++;
                 if (stack < 4) return;
                 m_character.m_seman.AddStatusEffect("Warfare_Decapitator_ShreadResistance".GetStableHashCode(), true, itemLevel);
@@ -103,9 +104,9 @@ namespace Warfare_StatusEffects.StatusEffects
 
             public override void ModifyDamageMods(ref HitData.DamageModifiers modifiers)
             {
-                // The target takes slash as Resistant. Each read of damage modifiers also drops
+                // The target takes slash as Weak. Each read of damage modifiers also drops
                 // the lifetime to 0.1 s, so the effect ends soon after it is used.
-                modifiers.m_slash = HitData.DamageModifier.Resistant;
+                modifiers.m_slash = HitData.DamageModifier.Weak;
                 m_ttl = 0.1f;
             }
         }

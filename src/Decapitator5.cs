@@ -55,8 +55,9 @@ namespace Warfare_StatusEffects.StatusEffects
 
             public override void SetLevel(int itemLevel, float skillLevel)
             {
-                // The fifth hit adds resistance and cuts the lifetime to 0.1 s. Further hits
-                // inside that window add it again; once the counter expires, hits count from one.
+                // The fifth hit adds the shred-resistance effect and cuts the lifetime to 0.1 s.
+                // Further hits inside that window add it again; once the counter expires, hits
+                // count from one.
                 stack++;
                 if (stack < 5) return;
                 m_character.m_seman.AddStatusEffect("Warfare_Decapitator_ShreadResistance".GetStableHashCode(), true, itemLevel);
@@ -102,9 +103,9 @@ namespace Warfare_StatusEffects.StatusEffects
 
             public override void ModifyDamageMods(ref HitData.DamageModifiers modifiers)
             {
-                // The target takes slash as Resistant. Each read of damage modifiers also drops
+                // The target takes slash as Weak. Each read of damage modifiers also drops
                 // the lifetime to 0.1 s, so the effect ends soon after it is used.
-                modifiers.m_slash = HitData.DamageModifier.Resistant;
+                modifiers.m_slash = HitData.DamageModifier.Weak;
                 m_ttl = 0.1f;
             }
         }

@@ -61,7 +61,8 @@ namespace Warfare_StatusEffects.StatusEffects
                 // Hits one to three only count. The fourth sets off the burst.
                 stack++;
                 if (stack < 4) return;
-                float damage = m_character.GetMaxHealth() * itemLevel * 0;
+                // Each level is 1% of the target's max health.
+                float damage = m_character.GetMaxHealth() * itemLevel * 0.01f;
                 var hitData = new HitData();
                 hitData.m_damage.m_pierce = damage;
                 hitData.m_point = m_character.transform.position;

@@ -105,14 +105,16 @@ public static class Protector
 
 
 	/// <summary>
-	/// While the stacking effect is on the local player, the next block-power result gets
-	/// 1,000,000,000 added and the effect is removed, so it covers one block.
+	/// While the stacking effect is on the local player, the next block-power result of the item
+	/// the local player blocks with gets 1,000,000,000 added and the effect is removed, so it
+	/// covers one block.
 	/// </summary>
 	[HarmonyPatch(typeof(ItemDrop.ItemData), nameof(ItemDrop.ItemData.GetBlockPower), typeof(float))]
 	private static class ItemDrop__Patch
 	{
-		private static void Postfix(ItemDrop __instance, ref float __result)
+		private static void Postfix(ItemDrop.ItemData __instance, ref float __result)
 		{
+			if (Player.m_localPlayer == null || Player.m_localPlayer.GetCurrentBlocker() != __instance) return;
 			var se = Player.m_localPlayer.GetSEMan().GetStatusEffect(
 				StringExtensionMethods.GetStableHashCode("Warfare_Protector_Stacking")) as SE_Warfare_Protector_Stacking;
 			if (se == null) return;

@@ -133,14 +133,14 @@ public sealed class StatusEffectTests : IDisposable
     }
 
     [Fact]
-    public void Bludgeoner_FifthHitMakesBluntResisted()
+    public void Bludgeoner_FifthHitMakesBluntWeak()
     {
         var target = Target();
         Equip(BludgeonerWeapon);
         Hit(target, 4);
         Assert.Equal(10f, Blunt(target));
         Hit(target);
-        Assert.Equal(5f, Blunt(target));
+        Assert.Equal(15f, Blunt(target));
     }
 
     [Fact]
@@ -161,7 +161,7 @@ public sealed class StatusEffectTests : IDisposable
         Hit(target, 3);
         Assert.Equal(10f, Slash(target));
         Hit(target);
-        Assert.Equal(5f, Slash(target));
+        Assert.Equal(15f, Slash(target));
     }
 
     [Fact]
@@ -172,7 +172,7 @@ public sealed class StatusEffectTests : IDisposable
         Hit(target, 4);
         Assert.Equal(10f, Slash(target));
         Hit(target);
-        Assert.Equal(5f, Slash(target));
+        Assert.Equal(15f, Slash(target));
     }
 
     [Fact]
@@ -184,7 +184,9 @@ public sealed class StatusEffectTests : IDisposable
         Hit(target, 3);
         Assert.True(Has(target, "Warfare_EikthyrCrossbow"));
         Assert.Equal(spawned, vfxSpawned);
+        Assert.Equal(1000f, target.GetHealth());
         Hit(target);
+        Assert.Equal(900f, target.GetHealth(), 3); // 10% of 1000 max health
         Assert.False(Has(target, "Warfare_EikthyrCrossbow"));
         Assert.Equal(spawned + 1, vfxSpawned);
     }
@@ -324,6 +326,11 @@ public sealed class StatusEffectTests : IDisposable
         Hit(target, 3);
         Assert.Equal(power, item.GetBlockPower(0f));
         Hit(target);
+        var creatureShield = item.Clone();
+        Assert.Equal(power, creatureShield.GetBlockPower(0f));
+        Player.m_localPlayer = null;
+        try { Assert.Equal(power, item.GetBlockPower(0f)); }
+        finally { player.SetLocalPlayer(); }
         Assert.Equal(power + 1e9f, item.GetBlockPower(0f));
         Assert.Equal(power, item.GetBlockPower(0f));
     }

@@ -118,6 +118,7 @@ public class Player : Character
     public void SetLocalPlayer() => m_localPlayer = this;
 
     public void EquipItem(ItemDrop.ItemData item) => m_rightItem = item;
+    public ItemDrop.ItemData GetCurrentBlocker() => m_rightItem;
     public float GetStamina() => m_stamina;
     public void AddStamina(float v) => m_stamina = Mathf.Min(m_maxStamina, m_stamina + v);
     public void RaiseSkill(Skills.SkillType skill, float value = 1f) => m_skills.RaiseSkill(skill, value);

@@ -12,9 +12,9 @@ namespace Warfare.Weapons.Special
         public static void UseIcon(Sprite icon) => EikthyrCrossbow.UseIcon(icon);
 
         /// <summary>
-        /// The value is the burst's item level, which its damage line multiplies by zero, so 1
-        /// serves.
+        /// The value is the burst's item level: 10, so the burst takes 10% of the target's max
+        /// health.
         /// </summary>
-        public static void AddToWeapon(GameObject prefab) => EikthyrCrossbow.AddToItem(prefab.name, 1);
+        public static void AddToWeapon(GameObject prefab) => EikthyrCrossbow.AddToItem(prefab.name, 10);
     }
 }
