@@ -156,7 +156,8 @@ namespace Warfare
             private static void Postfix(Projectile __instance)
             {
                 if (__instance.m_didHit) return;
-                string prefabName = __instance.gameObject.name;
+                // A spawned projectile is named after its prefab with "(Clone)" added.
+                string prefabName = __instance.gameObject.name.Replace("(Clone)", "");
                 float angle = PROJECTILE_SPIN_SPEED * Time.fixedDeltaTime;
                 if (projectilePrefabsX.Exists(p => p.name == prefabName)) __instance.transform.Rotate(Vector3.right * angle);
                 else if (projectilePrefabsY.Exists(p => p.name == prefabName)) __instance.transform.Rotate(Vector3.up * angle);

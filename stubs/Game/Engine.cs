@@ -18,7 +18,16 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static T Instantiate<T>(T original) where T : Object => (T)original.CopyObject();
+        /// <summary>
+        /// A copy; a GameObject copy is named after its original with "(Clone)" added, and its
+        /// children keep their names.
+        /// </summary>
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            var copy = (T)original.CopyObject();
+            if (copy is GameObject) copy.name = original.name + "(Clone)";
+            return copy;
+        }
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent = null)
         {
@@ -111,7 +120,7 @@ namespace UnityEngine
                 copy.m_components.Add(c);
             }
             foreach (var child in transform.m_children)
-                Instantiate(child.gameObject).transform.SetParent(copy.transform);
+                ((GameObject)child.gameObject.CopyObject()).transform.SetParent(copy.transform);
             copy.SetActive(activeSelf);
             return copy;
         }
