@@ -54,12 +54,8 @@ namespace PieceManager
     {
         internal string StationPrefab;
 
-        public void Set(CraftingTable table) => StationPrefab = table switch
-        {
-            CraftingTable.Workbench => "piece_workbench",
-            CraftingTable.BlackForge => "blackforge",
-            _ => table.ToString()
-        };
+        public void Set(CraftingTable table) =>
+            StationPrefab = ItemManager.Item.StationPrefabName(System.Enum.Parse<ItemManager.CraftingTable>(table.ToString()));
 
         /// <summary>The piece is built near the station of this prefab name.</summary>
         public void Set(string stationPrefabName) => StationPrefab = stationPrefabName;
@@ -83,7 +79,7 @@ namespace PieceManager
 
         public BuildPiece(string assetBundleFileName, string prefabName, string folderName = "assets")
         {
-            Prefab = ItemManager.PrefabManager.RegisterPrefab(ItemManager.PrefabManager.RegisterAssetBundle(assetBundleFileName, folderName), prefabName);
+            Prefab = PiecePrefabManager.RegisterPrefab(assetBundleFileName, prefabName, folderName);
             Pieces.Add(this);
         }
 
