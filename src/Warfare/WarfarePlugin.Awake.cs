@@ -140,62 +140,57 @@ namespace Warfare
             Blackforge_ext4_tw.RequiredItems.Add("BlackCore", 5, true);
             #endregion
             #region Prefabs
-            // Icons are loaded by file name. icon3 (GhostIcon.png) is shared by Haste and Ghost
-            // below. icon2 (BleedIcon.png) goes to Vampirism. icon4 (BuckshotIcon.png) goes to
-            // LightningBurstStacking on the Eikthyr crossbow.
-            var icon1 = Functions.loadSprite("HacknSlash.png");
-            var icon2 = Functions.loadSprite("BleedIcon.png");
-            var icon3 = Functions.loadSprite("GhostIcon.png");
-            var icon4 = Functions.loadSprite("BuckshotIcon.png");
+            // Icons are loaded by file name. The ghost icon is shared by Haste and Ghost below, the
+            // bleed icon goes to Vampirism, and the buckshot icon to LightningBurstStacking on the
+            // Eikthyr crossbow. HacknSlash.png is loaded but given to no effect.
+            Functions.loadSprite("HacknSlash.png");
+            var bleedIcon = Functions.loadSprite("BleedIcon.png");
+            var ghostIcon = Functions.loadSprite("GhostIcon.png");
+            var buckshotIcon = Functions.loadSprite("BuckshotIcon.png");
             // Every effect and sound prefab in this region is taken from the same bundle name,
-            // packageName; only the prefab names differ. The returned references are what status
-            // effects and weapon specials below use for their visuals. For example, prefab23 is
-            // vfx_HitSparksTW, prefab62 is bleed_effect_TW, and prefab37 is vfx_dummy_SE_TW.
-            var prefab1 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "Ravens_TW");
-            var prefab2 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "digg_v3_TW");
-            var prefab3 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "digg_pickaxearrow_TW");
-            var prefab4= PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "digg_pickaxebolt_TW");
-            var prefab5 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "VFX_pickaxearrowaoe_TW");
-            var prefab6 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "DemonicAxe_fireburn_AOE_TW");
-            var prefab7 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_Potion_stamina_medium_TW");
-            var prefab8 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "ChainLightningMistlands_TW");
-            var prefab9 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_chainlightning_spread_TW");
-            var prefab10 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_arrowhitTW");
-            var prefab11 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_blockedTW");
-            var prefab12 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_bow_fireTW");
-            var prefab13 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_clubhitTW");
-            var prefab14 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_firearrow_hitTW");
-            var prefab15 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_frostarrow_hitTW");
-            var prefab16 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_HitSparksFistTW");
-            var prefab17 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_Place_diggTW");
-            var prefab18 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_sledge_hitTW");
-            var prefab19 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_sledge_iron_hitTW");
-            var prefab20 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_surtr_sledge_hitTW");
-            var prefab21 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_njord_sledge_hitTW");
-            var prefab22 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_arbalest_fire_TW");
-            var prefab23 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_HitSparksTW");
-            var prefab24 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_sledgebonemass_hitTW");
-            var prefab25 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_warpikejumpAOE_hitTW");
-            var prefab26 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_warpikeanimationAOE_TW");
-            // The numbered locals are referred to by number further down. Inserting a new
-            // registration between existing ones changes no number, but reusing a number would not
-            // compile.
-            var prefab27 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_warpikeDvergrjump_TW");
-            var prefab28 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_troll_rock_destroyed_improved_TW");
-            var prefab29 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_FistNjordAOE_hitTW");
-            var prefab30 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_FistDvergr_secondary_TW");
-            var prefab31 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_YagluthBlade_meteorstart_TW");
-            var prefab32 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_demonicaxe_jump_hitTW");
-            var prefab33 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dualblade_fire_jump_hitTW");
-            var prefab34 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dualblade_ice_hitTW");
-            var prefab35 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dragonslayer_hitTW");
-            var prefab36 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_kromaxe_jump_hitTW");
-            var prefab37 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dummy_SE_TW");
-            var prefab38 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_GlacierRockDestroyed_small_TW");
+            // packageName; only the prefab names differ. The references kept in locals are the
+            // visuals that status effects and weapon specials below use.
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "Ravens_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "digg_v3_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "digg_pickaxearrow_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "digg_pickaxebolt_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "VFX_pickaxearrowaoe_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "DemonicAxe_fireburn_AOE_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_Potion_stamina_medium_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "ChainLightningMistlands_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_chainlightning_spread_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_arrowhitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_blockedTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_bow_fireTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_clubhitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_firearrow_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_frostarrow_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_HitSparksFistTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_Place_diggTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_sledge_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_sledge_iron_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_surtr_sledge_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_njord_sledge_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_arbalest_fire_TW");
+            var hitSparksVfx = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_HitSparksTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_sledgebonemass_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_warpikejumpAOE_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_warpikeanimationAOE_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_warpikeDvergrjump_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_troll_rock_destroyed_improved_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_FistNjordAOE_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_FistDvergr_secondary_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_YagluthBlade_meteorstart_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_demonicaxe_jump_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dualblade_fire_jump_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dualblade_ice_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dragonslayer_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_kromaxe_jump_hitTW");
+            var dummyVfx = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_dummy_SE_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_GlacierRockDestroyed_small_TW");
 
             // These placement, destruction, harvesting and crafting effects are registered through
-            // PieceManager's prefab registration, not ItemManager's. Their return values are not
-            // kept in locals.
+            // PieceManager's prefab registration, not ItemManager's.
             PiecePrefabManager.RegisterPrefab(packageName, "VFX_lightning_TW");
             PiecePrefabManager.RegisterPrefab(packageName, "vfx_Place_stone_wall_2x1TW");
             PiecePrefabManager.RegisterPrefab(packageName, "vfx_SawDustTW");
@@ -217,108 +212,108 @@ namespace Warfare
 
             // Camera-shake and area-effect prefabs go back to the ItemManager registration used
             // for the weapon effects above.
-            var prefab39 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_block_camshakeTW");
-            var prefab40 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_hit_camshake_knifeTW");
-            var prefab41 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_hit_camshakeTW");
-            var prefab42 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_swing_camshakeTW");
-            var prefab43 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_spinlightning_aoe_TW");
-            var prefab44 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_axelightning_aoe_TW");
-            var prefab45 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_lancelightning_aoe_TW");
-            var prefab46 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_sledge_demolisher_TW");
-            var prefab47 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_claymorelightning_aoe_TW");
-            var prefab48 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_bastardlightning_aoe_TW");
-            var prefab49 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_raven_despawn_TW");
-            var prefab50 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_lightningcasting_TW");
-            var prefab51 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_warpikelightning_aoe_TW");
-            var prefab52 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_YagluthBlade_meteor_explosion_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_block_camshakeTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_hit_camshake_knifeTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_hit_camshakeTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_swing_camshakeTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_spinlightning_aoe_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_axelightning_aoe_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_lancelightning_aoe_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_sledge_demolisher_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_claymorelightning_aoe_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_bastardlightning_aoe_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_raven_despawn_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_lightningcasting_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_warpikelightning_aoe_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_YagluthBlade_meteor_explosion_TW");
             
-            var prefab53 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_eikthyrcrossbow");
-            var prefab54 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_meteor_explosion_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_eikthyrcrossbow");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_meteor_explosion_TW");
 
-            var prefab55 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_BastardSecondary_conewave_TW");
-            var prefab56 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_BastardSecondary_hit_TW");
-            var prefab57 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_BastardDwarvenSecondary_conewave_TW");
-            var prefab58 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "adrenaline_effect_TW");
-            var prefab59 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "haste_effect_TW");
-            var prefab60 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vampirism_effect_TW");
-            var prefab61 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "bash_effect_TW");
-            var prefab62 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "bleed_effect_TW");
-            var prefab63 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "burning_effect_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_BastardSecondary_conewave_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_BastardSecondary_hit_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "fx_BastardDwarvenSecondary_conewave_TW");
+            var adrenalineVfx = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "adrenaline_effect_TW");
+            var hasteVfx = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "haste_effect_TW");
+            var vampirismVfx = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vampirism_effect_TW");
+            var bashVfx = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "bash_effect_TW");
+            var bleedVfx = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "bleed_effect_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "burning_effect_TW");
             // Unlike its neighbours, this call uses the overload that takes the package name
             // directly instead of the bundle returned by RegisterAssetBundle. Both forms name the
             // same package.
-            var prefab64 = PrefabManager.RegisterPrefab(packageName, "greatbowmoder_explosion_TW");
+            PrefabManager.RegisterPrefab(packageName, "greatbowmoder_explosion_TW");
 
 
             // The sound prefabs are registered the same way as the visual effects, from the same
             // bundle.
-            var prefab65 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName),"sfx_axethrow_TW");
-            var prefab66 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_throwaxesecondary_TW");
-            var prefab67 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_arrow_hitTW");
-            var prefab68 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_atgeir_attack_secondaryTW");
-            var prefab69 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_atgeir_attackTW");
-            var prefab70 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_axe_hitTW");
-            var prefab71 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_axe_swingTW");
-            var prefab72 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_battleaxe_hitTW");
-            var prefab73 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_battleaxe_swing_woshTW");
-            var prefab74 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_bow_drawTW");
-            var prefab75 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_claw_swingTW");
-            var prefab76 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_firearrow_hitTW");
-            var prefab77 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fist_hitTW");
-            var prefab78 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_claymore_swing_TW");
-            var prefab79 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fist_metal_blockedTW");
-            var prefab80 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fist_swingTW");
-            var prefab81 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_frostarrow_hitTW");
-            var prefab82 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_knife_swingTW");
-            var prefab83 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_lightningarrow_hitTW");
-            var prefab84 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_metal_blockedTW");
-            var prefab85 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_pickaxe_hitTW");
-            var prefab86 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_pickaxe_swingTW");
-            var prefab87 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_rock_destroyedTW");
-            var prefab88 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_hitTW");
-            var prefab89 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_iron_hit_TW");
-            var prefab90 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spear_hitTW");
-            var prefab91 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spear_pokeTW");
-            var prefab92 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spear_throwTW");
-            var prefab93 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sword_hitTW");
-            var prefab94 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sword_swingTW");
-            var prefab95 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_torch_swingTW");
-            var prefab96 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_unarmed_hitTW");
-            var prefab97 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_unarmed_swingTW");
-            var prefab98 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_wolf_attackTW");
-            var prefab99 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_wood_blockedTW");
-            var prefab100 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_wood_destroyedTW");
-            var prefab101 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_oozebomb_explode_TW");
-            var prefab102 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_club_hitTW");
-            var prefab103 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_club_swingTW");
-            var prefab104 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_metal_shield_blocked_TW");
-            var prefab105 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_battlehammer_hitTW");
-            var prefab106 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_dualhammer_hit_TW");
-            var prefab107 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_arbalest_fire_TW");
-            var prefab108 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_bomb_throw_TW");
-            var prefab109 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spiritbomb_throw_TW");
-            var prefab110 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_overhead_hitTW");
-            var prefab111 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_overhead_swingTW");
-            var prefab112 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_blob_attack_TW");
-            var prefab113 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_bow_fire_TW");
-            var prefab114 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_insect_attackTW");
-            var prefab115 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fistblackmetal_TW");
-            var prefab116 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_meteorhit_TW");
-            var prefab117 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_meteorstart_TW");
-            var prefab118 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fireattack_TW");
-            var prefab119 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_lowervolhitTW");
-            var prefab120 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_knuckleduster_swingTW");
-            var prefab121 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_knuckles_slamhitTW");
-            var prefab122 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_swingTW");
-            var prefab123 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_iceball_TW");
-            var prefab124 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_iceblast_TW");
-            var prefab125 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_ice_destroyed_TW");
-            var prefab126 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_minerock_destroyedTW");
-            var prefab127 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_dualblade_jump_hit_TW");
-            var prefab128 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_warpike_secondaryTW");
-            var prefab129 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_greydwarf_attack_hit_TW");
-            var prefab130 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_YagluthBladeSecondary_TW");
-            var prefab131 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_kromaxe_secondaryhit_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName),"sfx_axethrow_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_throwaxesecondary_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_arrow_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_atgeir_attack_secondaryTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_atgeir_attackTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_axe_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_axe_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_battleaxe_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_battleaxe_swing_woshTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_bow_drawTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_claw_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_firearrow_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fist_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_claymore_swing_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fist_metal_blockedTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fist_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_frostarrow_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_knife_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_lightningarrow_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_metal_blockedTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_pickaxe_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_pickaxe_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_rock_destroyedTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_iron_hit_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spear_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spear_pokeTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spear_throwTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sword_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sword_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_torch_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_unarmed_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_unarmed_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_wolf_attackTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_wood_blockedTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_wood_destroyedTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_oozebomb_explode_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_club_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_club_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_metal_shield_blocked_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_battlehammer_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_dualhammer_hit_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_arbalest_fire_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_bomb_throw_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_spiritbomb_throw_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_overhead_hitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_overhead_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_blob_attack_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_bow_fire_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_insect_attackTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fistblackmetal_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_meteorhit_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_meteorstart_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_fireattack_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_lowervolhitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_knuckleduster_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_knuckles_slamhitTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_sledge_swingTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_iceball_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_iceblast_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_ice_destroyed_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_minerock_destroyedTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_dualblade_jump_hit_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_warpike_secondaryTW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_greydwarf_attack_hit_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_YagluthBladeSecondary_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "sfx_kromaxe_secondaryhit_TW");
 
             // Crafting-station and build sounds follow the same PieceManager registration as the
             // build effects at the start of this region.
@@ -344,10 +339,10 @@ namespace Warfare
 
             // Large rock and ice destruction effects, registered through ItemManager like the
             // other weapon effects.
-            var prefab132 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_VolcanicRockDestroyed_large_TW");
-            var prefab133 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_GlacierRockDestroyed_large_TW");
-            var prefab134 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_VolcanicPillarDestroyed_large_TW");
-            var prefab135 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_IceBlockDestroyed_large_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_VolcanicRockDestroyed_large_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_GlacierRockDestroyed_large_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_VolcanicPillarDestroyed_large_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "vfx_IceBlockDestroyed_large_TW");
             #endregion
             #region Animations
             // A call with one name adds one replacement animation.
@@ -396,30 +391,30 @@ namespace Warfare
             StatusEffects.BleedingSecondaryAttack.AddToItem("FistChitin_TW", 1);
             // UseVFX takes a prefab reference returned in the Prefabs region. Those locals must be
             // declared first, so this region has to stay after the Prefabs region.
-            StatusEffects.BleedingSecondaryAttack.UseVFX(prefab62);
+            StatusEffects.BleedingSecondaryAttack.UseVFX(bleedVfx);
 
             // Haste is added without a second argument, while every other effect in this region
             // passes a value per item.
             StatusEffects.Haste.AddToItem("KnifeViper_TW");
             StatusEffects.Haste.AddToItem("FistBlackmetal_TW");
-            StatusEffects.Haste.UseVFX(prefab59);
-            StatusEffects.Haste.UseIcon(icon3);
+            StatusEffects.Haste.UseVFX(hasteVfx);
+            StatusEffects.Haste.UseIcon(ghostIcon);
 
 
             // Ghost only receives an icon here; no item is bound to it in this method.
-            StatusEffects.Ghost.UseIcon(icon3);
+            StatusEffects.Ghost.UseIcon(ghostIcon);
             
             // The three piercing variants share the hit-spark VFX. Each is tied to exactly one
             // greatbow: Moder, Blackmetal and Dvergr, all with the value 100.
-            StatusEffects.PiercingGreatbowModer.UseVFX(prefab23);
-            StatusEffects.PiercingGreatbowPlains.UseVFX(prefab23);
-            StatusEffects.PiercingGreatbowMistlands.UseVFX(prefab23);
+            StatusEffects.PiercingGreatbowModer.UseVFX(hitSparksVfx);
+            StatusEffects.PiercingGreatbowPlains.UseVFX(hitSparksVfx);
+            StatusEffects.PiercingGreatbowMistlands.UseVFX(hitSparksVfx);
             StatusEffects.PiercingGreatbowModer.AddToItem("GreatbowModer_TW", 100);
             StatusEffects.PiercingGreatbowPlains.AddToItem("GreatbowBlackmetal_TW", 100);
             StatusEffects.PiercingGreatbowMistlands.AddToItem("GreatbowDvergr_TW", 100);
             
             
-            StatusEffects.Adrenaline.UseVFX(prefab58);
+            StatusEffects.Adrenaline.UseVFX(adrenalineVfx);
             // KnifeViper_TW and FistBlackmetal_TW also carry Haste from the lines above, so one
             // item can hold several bound effects.
             StatusEffects.Adrenaline.AddToItem("KnifeViper_TW",10);
@@ -429,15 +424,15 @@ namespace Warfare
             // Smasher is bound only to the Dvergr and Elder battlehammers.
             StatusEffects.Smasher.AddToItem("BattlehammerDvergr_TW", 100);
             StatusEffects.Smasher.AddToItem("BattlehammerElder_TW", 100);
-            StatusEffects.Smasher.UseVFX(prefab23);
+            StatusEffects.Smasher.UseVFX(hitSparksVfx);
 
             // Bleeding and BleedingSecondaryAttack are separate effects with separate item lists,
             // but both use bleed_effect_TW as their visual.
             StatusEffects.Bleeding.AddToItem("FistSilver_TW", 1);
-            StatusEffects.Bleeding.UseVFX(prefab62);
+            StatusEffects.Bleeding.UseVFX(bleedVfx);
 
             
-            StatusEffects.Juggernaut.UseVFX(prefab23);
+            StatusEffects.Juggernaut.UseVFX(hitSparksVfx);
             // Juggernaut is given to every warpike in the Items region, one binding per tier from
             // Bone to Flametal, all with 100.
             StatusEffects.Juggernaut.AddToItem("WarpikeBone_TW", 100);
@@ -451,8 +446,8 @@ namespace Warfare
             // Decapitator4 and Decapitator5 are separate effects with separate item lists. The
             // bastard swords, battleaxes and dual scimitar use 4, while the Flametal fist and
             // Dvergr throwing axe use 5.
-            StatusEffects.Decapitator4.UseVFX(prefab23);
-            StatusEffects.Decapitator5.UseVFX(prefab23);
+            StatusEffects.Decapitator4.UseVFX(hitSparksVfx);
+            StatusEffects.Decapitator5.UseVFX(hitSparksVfx);
             StatusEffects.Decapitator4.AddToItem("BastardDvergr_TW",100);
             StatusEffects.Decapitator4.AddToItem("BastardFlametal_TW",100);
             StatusEffects.Decapitator4.AddToItem("BattleaxeDvergr_TW",100);
@@ -461,17 +456,17 @@ namespace Warfare
             StatusEffects.Decapitator5.AddToItem("FistFlametal_TW",100);
             StatusEffects.Decapitator5.AddToItem("ThrowAxeDvergr_TW",100);
 
-            StatusEffects.Executioner.UseVFX(prefab23);
+            StatusEffects.Executioner.UseVFX(hitSparksVfx);
             // Executioner is bound to the Dvergr claymore only.
             StatusEffects.Executioner.AddToItem("ClaymoreDvergr_TW", 15);
 
             // Impale reuses the bleed visual. It is bound to the two lances: Blackmetal with 1 and
             // Dvergr with 2.
-            StatusEffects.Impale.UseVFX(prefab62);
+            StatusEffects.Impale.UseVFX(bleedVfx);
             StatusEffects.Impale.AddToItem("LanceBlackmetal_TW", 1);
             StatusEffects.Impale.AddToItem("LanceDvergr_TW", 2);
 
-            StatusEffects.Bash.UseVFX(prefab61);
+            StatusEffects.Bash.UseVFX(bashVfx);
             // Bash values rise with the sledge's tier: Silver 2, Bonemass and Blackmetal 3,
             // Demolisher 4, Flametal 5.
             StatusEffects.Bash.AddToItem("SledgeBonemass_TW", 3);
@@ -481,16 +476,16 @@ namespace Warfare
             StatusEffects.Bash.AddToItem("SledgeFlametal_TW", 5);
 
             
-            // The scythe effect uses icon2, the sprite loaded from BleedIcon.png, and its own
+            // The scythe effect uses the bleed icon, loaded from BleedIcon.png, and its own
             // vampirism_effect_TW visual.
             StatusEffects.Vampirism.AddToItem("ScytheVampiric_TW", 6);
-            StatusEffects.Vampirism.UseIcon(icon2);
-            StatusEffects.Vampirism.UseVFX(prefab60);
+            StatusEffects.Vampirism.UseIcon(bleedIcon);
+            StatusEffects.Vampirism.UseVFX(vampirismVfx);
 
             // FistQueen_TW also carries BleedingSecondaryAttack from the top of this region, so
             // two effects are bound to it.
             StatusEffects.HacknSlash.AddToItem("FistQueen_TW", 100);
-            StatusEffects.HacknSlash.UseVFX(prefab23);
+            StatusEffects.HacknSlash.UseVFX(hitSparksVfx);
 
             #endregion
             #region Items
@@ -706,7 +701,7 @@ namespace Warfare
             itemtoca1.CraftAmount = 20;
             // The item and its projectile are registered separately, each by its own prefab name,
             // so renaming one does not rename the other.
-            var prefab144 = PrefabManager.RegisterPrefab(packageName, "arrowbone_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "arrowbone_projectile_TW");
 
             Item itemtoca7 = new Item(packageName, "ArrowPickaxe_TW");
             itemtoca7.Configurable = Configurability.Recipe;
@@ -718,7 +713,7 @@ namespace Warfare
             // Pickaxe arrows and pickaxe bolts share one recipe: 8 ElderBark, 1 Resin, 1
             // SurtlingCore and 2 Feathers for 20.
             itemtoca7.CraftAmount = 20;
-            var prefab145 = PrefabManager.RegisterPrefab(packageName, "arrowpickaxe_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "arrowpickaxe_projectile_TW");
             
             Item itemtoca8 = new Item(packageName, "ArrowExplosiveLightning_TW");
             itemtoca8.Configurable = Configurability.Recipe;
@@ -729,8 +724,8 @@ namespace Warfare
             itemtoca8.CraftAmount = 20;
             // Explosive ammunition registers two prefabs, the projectile and its explosion, both
             // by name.
-            var prefab146 = PrefabManager.RegisterPrefab(packageName, "bow_projectile_explosivelightning_TW");
-            var prefab147 = PrefabManager.RegisterPrefab(packageName, "arrowlightning_explosion_TW");
+            PrefabManager.RegisterPrefab(packageName, "bow_projectile_explosivelightning_TW");
+            PrefabManager.RegisterPrefab(packageName, "arrowlightning_explosion_TW");
             
             Item itemtoca9 = new Item(packageName, "ArrowExplosivePoison_TW");
             itemtoca9.Configurable = Configurability.Recipe;
@@ -739,8 +734,8 @@ namespace Warfare
             itemtoca9.RequiredItems.Add("BlackMetal", 2);
             itemtoca9.RequiredItems.Add("Ooze", 2);
             itemtoca9.CraftAmount = 20;
-            var prefab148 = PrefabManager.RegisterPrefab(packageName, "bow_projectile_explosivepoison_TW");
-            var prefab149 = PrefabManager.RegisterPrefab(packageName, "arrowpoison_explosion_TW");
+            PrefabManager.RegisterPrefab(packageName, "bow_projectile_explosivepoison_TW");
+            PrefabManager.RegisterPrefab(packageName, "arrowpoison_explosion_TW");
 
             Item itemtoca10 = new Item(packageName, "BombSpirit_TW");
             itemtoca10.Configurable = Configurability.Recipe;
@@ -751,10 +746,10 @@ namespace Warfare
             itemtoca10.RequiredItems.Add("WolfHairBundle", 2);
             itemtoca10.RequiredItems.Add("Cloudberry", 2);
             itemtoca10.CraftAmount = 10;
-            var prefab150 = PrefabManager.RegisterPrefab(packageName, "bombspirit_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "bombspirit_projectile_TW");
             // The bomb, like the explosive arrows, has a projectile prefab and a separate
             // explosion prefab.
-            var prefab151 = PrefabManager.RegisterPrefab(packageName, "bombspirit_explosion_TW");
+            PrefabManager.RegisterPrefab(packageName, "bombspirit_explosion_TW");
 
             Item itemtocb1 = new Item(packageName, "BoltWood_TW");
             itemtocb1.Configurable = Configurability.Recipe;
@@ -763,7 +758,7 @@ namespace Warfare
             itemtocb1.Crafting.Add(CraftingTable.Workbench, 1);
             itemtocb1.RequiredItems.Add("Wood", 8);
             itemtocb1.CraftAmount = 20;
-            var prefab153 = PrefabManager.RegisterPrefab(packageName, "woodbolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "woodbolt_projectile_TW");
             Item itemtocb2 = new Item(packageName, "BoltAntler_TW");
             itemtocb2.Configurable = Configurability.Recipe;
             // Antler bolts need workbench level 2, one level above the wood bolts.
@@ -772,7 +767,7 @@ namespace Warfare
             itemtocb2.RequiredItems.Add("HardAntler", 1);
             itemtocb2.CraftAmount = 20;
             
-            var prefab154 = PrefabManager.RegisterPrefab(packageName, "boltantler_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "boltantler_projectile_TW");
 
             Item itemtocb4 = new Item(packageName, "BoltBronze_TW");
             itemtocb4.Configurable = Configurability.Recipe;
@@ -781,7 +776,7 @@ namespace Warfare
             itemtocb4.RequiredItems.Add("Bronze", 1);
             itemtocb4.RequiredItems.Add("Feathers", 2);
             itemtocb4.CraftAmount = 20;
-            var prefab156 = PrefabManager.RegisterPrefab(packageName, "bronzebolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "bronzebolt_projectile_TW");
             Item itemtocb5 = new Item(packageName, "BoltFire_TW");
             itemtocb5.Configurable = Configurability.Recipe;
             itemtocb5.Crafting.Add("FletcherTable_TW", 1);
@@ -789,7 +784,7 @@ namespace Warfare
             itemtocb5.RequiredItems.Add("Resin", 6);
             itemtocb5.RequiredItems.Add("Feathers", 2);
             itemtocb5.CraftAmount = 20;
-            var prefab157 = PrefabManager.RegisterPrefab(packageName, "firebolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "firebolt_projectile_TW");
             Item itemtocb6 = new Item(packageName, "BoltFrost_TW");
             itemtocb6.Configurable = Configurability.Recipe;
             itemtocb6.Crafting.Add("FletcherTable_TW", 1);
@@ -801,7 +796,7 @@ namespace Warfare
             // FreezeGland for frost, Guck for poison.
             itemtocb6.CraftAmount = 20;
             
-            var prefab158 = PrefabManager.RegisterPrefab(packageName, "frostbolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "frostbolt_projectile_TW");
             Item itemtocb7 = new Item(packageName, "BoltPoison_TW");
             itemtocb7.Configurable = Configurability.Recipe;
             itemtocb7.Crafting.Add("FletcherTable_TW", 1);
@@ -811,7 +806,7 @@ namespace Warfare
             itemtocb7.RequiredItems.Add("Guck", 1);
             itemtocb7.CraftAmount = 20;
             
-            var prefab159 = PrefabManager.RegisterPrefab(packageName, "poisonbolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "poisonbolt_projectile_TW");
             Item itemtocb8 = new Item(packageName, "BoltSilver_TW");
             itemtocb8.Configurable = Configurability.Recipe;
             itemtocb8.Crafting.Add("FletcherTable_TW", 1);
@@ -820,7 +815,7 @@ namespace Warfare
             itemtocb8.RequiredItems.Add("Feathers", 2);
             itemtocb8.CraftAmount = 20;
             
-            var prefab160 = PrefabManager.RegisterPrefab(packageName, "silverbolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "silverbolt_projectile_TW");
             Item itemtocb9 = new Item(packageName, "BoltBlunt_TW");
             itemtocb9.Configurable = Configurability.Recipe;
             itemtocb9.Crafting.Add("FletcherTable_TW", 1);
@@ -830,7 +825,7 @@ namespace Warfare
             itemtocb9.RequiredItems.Add("Feathers", 2);
             itemtocb9.CraftAmount = 20;
             
-            var prefab161 = PrefabManager.RegisterPrefab(packageName, "bluntbolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "bluntbolt_projectile_TW");
             Item itemtocb10 = new Item(packageName, "BoltPickaxe_TW");
             itemtocb10.Configurable = Configurability.Recipe;
             itemtocb10.Crafting.Add("FletcherTable_TW", 1);
@@ -840,7 +835,7 @@ namespace Warfare
             itemtocb10.RequiredItems.Add("Feathers", 2);
             itemtocb10.CraftAmount = 20;
             
-            var prefab162 = PrefabManager.RegisterPrefab(packageName, "pickaxebolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "pickaxebolt_projectile_TW");
             Item itemtocb11 = new Item(packageName, "BoltExplosiveLightning_TW");
             itemtocb11.Configurable = Configurability.Recipe;
             itemtocb11.Crafting.Add("FletcherTable_TW", 1);
@@ -850,8 +845,8 @@ namespace Warfare
             // Lightning bolts take 2 Carapace per 20 where lightning arrows take 4.
             itemtocb11.CraftAmount = 20;
             
-            var prefab163 = PrefabManager.RegisterPrefab(packageName, "explosivelightningbolt_projectile_TW");
-            var prefab164 = PrefabManager.RegisterPrefab(packageName, "boltlightning_explosion_TW");
+            PrefabManager.RegisterPrefab(packageName, "explosivelightningbolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "boltlightning_explosion_TW");
             Item itemtocb12 = new Item(packageName, "BoltExplosivePoison_TW");
             itemtocb12.Configurable = Configurability.Recipe;
             itemtocb12.Crafting.Add("FletcherTable_TW", 1);
@@ -860,10 +855,10 @@ namespace Warfare
             itemtocb12.RequiredItems.Add("Tar", 2);
             itemtocb12.CraftAmount = 20;
             
-            var prefab165 = PrefabManager.RegisterPrefab(packageName, "explosivepoisonbolt_projectile_TW");
+            PrefabManager.RegisterPrefab(packageName, "explosivepoisonbolt_projectile_TW");
             // Explosive bolts pair their projectile with an explosion prefab, the same as the
             // explosive arrows.
-            var prefab166 = PrefabManager.RegisterPrefab(packageName, "boltpoison_explosion_TW");
+            PrefabManager.RegisterPrefab(packageName, "boltpoison_explosion_TW");
 
             //AXES
             Item itemtodd = new Item(packageName, "AxeSilver_TW");
@@ -1071,7 +1066,7 @@ namespace Warfare
             itemtimd.CraftAmount = 1;
             itemtimd.QualityResultAmountMultiplier = 0f;
             // The trident's projectile prefab, registered by name right after the item.
-            var prefab270 = PrefabManager.RegisterPrefab(packageName,
+            PrefabManager.RegisterPrefab(packageName,
                 "projectile_tridentblackmetal_TW");
 
             Item itemtiif = new Item(packageName, "BastardFlint_TW");
@@ -1493,10 +1488,10 @@ namespace Warfare
             itemtiih1.QualityResultAmountMultiplier = 0f;
             Item itemtiii1 = new Item(packageName, "CrossbowEikthyr_TW");
             // The Eikthyr crossbow's special effect is set up here rather than in the
-            // StatusEffects region. It uses prefab37 (vfx_dummy_SE_TW) as its visual and icon4 as
+            // StatusEffects region. It uses vfx_dummy_SE_TW as its visual and the buckshot icon as
             // its icon.
-            LightningBurstStacking.UseVFX(prefab37);
-            LightningBurstStacking.UseIcon(icon4);
+            LightningBurstStacking.UseVFX(dummyVfx);
+            LightningBurstStacking.UseIcon(buckshotIcon);
             // Bound by prefab object, not by name, so this has to stay after the Item constructor
             // above it.
             LightningBurstStacking.AddToWeapon(itemtiii1.Prefab);
@@ -1703,8 +1698,8 @@ namespace Warfare
             itemtiiw1.CraftAmount = 1;
             itemtiiw1.QualityResultAmountMultiplier = 0f;
             // The blade's meteor spawner and meteor projectile are registered right after it.
-            var prefab280 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "YagluthBlade_SpawnMeteor_TW");
-            var prefab281 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "YagluthBlade_projectile_meteor_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "YagluthBlade_SpawnMeteor_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "YagluthBlade_projectile_meteor_TW");
             Item itemtiix1 = new Item(packageName, "DualAxeDemonic_TW");
             itemtiix1.Configurable = Configurability.Recipe;
             itemtiix1.Crafting.Add(CraftingTable.Forge, 2);
@@ -2188,7 +2183,7 @@ namespace Warfare
             itemtiiiii1.CraftAmount = 1;
             itemtiiiii1.QualityResultAmountMultiplier = 0f;
             // The spear's thrown projectile, registered by name right after the item.
-            var prefab587 = PrefabManager.RegisterPrefab(packageName,"projectile_spearblackmetal_TW");
+            PrefabManager.RegisterPrefab(packageName,"projectile_spearblackmetal_TW");
             
             Item itemtiijjj1 = new Item(packageName, "LanceBlackmetal_TW");
             MaterialReplacer.RegisterGameObjectForShaderSwap(itemtiijjj1.Prefab, MaterialReplacer.ShaderType.CustomCreature);
@@ -2337,8 +2332,8 @@ namespace Warfare
             itemtiirrr1.QualityResultAmountMultiplier = 0f;
             // A second meteor spawner and projectile pair, registered from the bundle like the
             // YagluthBlade_ pair.
-            var prefab588 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "spawn_meteor_TW");
-            var prefab589 = PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "projectile_meteor_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "spawn_meteor_TW");
+            PrefabManager.RegisterPrefab(PrefabManager.RegisterAssetBundle(packageName), "projectile_meteor_TW");
             Item itemtiissss1 = new Item(packageName, "SwordFlint_TW");
             itemtiissss1.Configurable = Configurability.Recipe;
             itemtiissss1.Crafting.Add(CraftingTable.Workbench, 2);
