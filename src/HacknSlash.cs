@@ -42,11 +42,11 @@ namespace Warfare_StatusEffects.StatusEffects
                 // Only the local player's own hits count, so each client marks targets for its own
                 // attacks alone.
                 if (hit.GetAttacker() != Player.m_localPlayer) return;
-                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var seid))
+                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var value))
                 {
                     // The weapon's listed value goes in as item level. Every call reaches
                     // SetLevel, which is where hits are counted.
-                    StatusEffect se = __instance.m_seman.AddStatusEffect("Warfare_HacknSlash".GetStableHashCode(), true, seid);
+                    __instance.m_seman.AddStatusEffect("Warfare_HacknSlash".GetStableHashCode(), true, value);
                 }
             }
         }

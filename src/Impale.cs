@@ -35,9 +35,9 @@ namespace Warfare_StatusEffects.StatusEffects
                 if (!__instance.m_nview.IsValid()) return;
                 if (hit.GetAttacker() != Player.m_localPlayer) return;
                 // Primary attacks never apply this effect, even with a listed weapon.
-                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var seid) && Player.m_localPlayer.m_currentAttackIsSecondary)
+                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var value) && Player.m_localPlayer.m_currentAttackIsSecondary)
                 {
-                    StatusEffect se = __instance.m_seman.AddStatusEffect("Warfare_Impale".GetStableHashCode(), true, seid);
+                    __instance.m_seman.AddStatusEffect("Warfare_Impale".GetStableHashCode(), true, value);
                 }
             }
         }

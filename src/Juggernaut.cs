@@ -34,9 +34,9 @@ namespace Warfare_StatusEffects.StatusEffects
             {
                 if (!__instance.m_nview.IsValid()) return;
                 if (hit.GetAttacker() != Player.m_localPlayer) return;
-                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var seid))
+                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var value))
                 {
-                    StatusEffect se = __instance.m_seman.AddStatusEffect("Warfare_Juggernaut".GetStableHashCode(), true, seid);
+                    __instance.m_seman.AddStatusEffect("Warfare_Juggernaut".GetStableHashCode(), true, value);
                 }
             }
         }

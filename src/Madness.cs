@@ -28,18 +28,18 @@ namespace Warfare_StatusEffects.StatusEffects
             private static void Prefix(Character __instance, ref HitData hit)
             {
                 if (hit.GetAttacker() != Player.m_localPlayer) return;
-                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var seid))
+                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var value))
                 {
                     float CurrentDurability = Player.m_localPlayer.m_currentAttack.m_weapon.m_durability;
                     float MaxDurability = Player.m_localPlayer.m_currentAttack.m_weapon.m_shared.m_maxDurability;
                     // This is the share of durability left: 25 of 100 gives 0.25. A max of zero
                     // gives infinity or NaN, and neither passes the check below.
-                    float lostPercent = CurrentDurability / MaxDurability;
-                    if (lostPercent <= 0.30)
+                    float durabilityLeft = CurrentDurability / MaxDurability;
+                    if (durabilityLeft <= 0.30)
                     {
                         // A value of 20 scales the hit by 1.2. The float division keeps 15 as
                         // 1.15.
-                        hit.ApplyModifier(1 + seid / 100.0f);
+                        hit.ApplyModifier(1 + value / 100.0f);
                     }
                 }
             }

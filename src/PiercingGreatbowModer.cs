@@ -48,9 +48,9 @@ namespace Warfare_StatusEffects.StatusEffects
                 {
                     return;
                 }
-                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var seid))
+                if (WarfareUtils.TryGetAttackWeapon(out var prefab) && Targets.TryGetValue(prefab, out var value))
                 {
-                    StatusEffect se = __instance.m_seman.AddStatusEffect("Warfare_PiercingGreatbowModer".GetStableHashCode(), true, seid);
+                    __instance.m_seman.AddStatusEffect("Warfare_PiercingGreatbowModer".GetStableHashCode(), true, value);
                 }
             }
         }
