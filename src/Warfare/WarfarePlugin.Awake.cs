@@ -2579,13 +2579,11 @@ namespace Warfare
             #endregion;
             #region PatchingandATTACKSPEED
 
-            // The plugin's own assembly; PatchAll scans it for patch classes.
-            var assembly = Assembly.GetExecutingAssembly();
             // Applies every Harmony patch class found in this assembly in one call. It is the last
             // step of Awake, so every piece, item, prefab, status-effect binding and skill above
             // is already registered when the patches are hooked. New patch classes added anywhere
             // in the assembly are picked up here automatically, without being listed.
-            _harmony.PatchAll(assembly);
+            _harmony.PatchAll(Assembly.GetExecutingAssembly());
 
             #endregion
         }

@@ -34,9 +34,9 @@ namespace Warfare
         private SpriteRenderer sr;
         private DateTime _lastReloadTime;
         /// <summary>
-        /// In DateTime ticks of 100 ns, so 10,000,000 ticks is one second between config reloads.
+        /// In DateTime ticks: one second between config reloads.
         /// </summary>
-        private const long RELOAD_DELAY = 10000000;
+        private const long RELOAD_DELAY = TimeSpan.TicksPerSecond;
 
         /// <summary>
         /// The name of the mod's asset bundle, an embedded resource of the mod.
@@ -117,7 +117,6 @@ namespace Warfare
             Item item = new Item(bundle, prefab);
             // The axe is its own ammunition: each throw takes one from the stack.
             item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_attack.m_consumeItem = true;
-            item.CraftAmount = 10;
             return item;
         }
 
