@@ -54,67 +54,67 @@ namespace Warfare
             // arrows and most bolts later in this method name it as their crafting station. All of
             // these references use the string "FletcherTable_TW", so it must equal this prefab
             // name exactly.
-            BuildPiece forge_tw = new BuildPiece(packageName, "FletcherTable_TW");
+            BuildPiece fletcherTable = new BuildPiece(packageName, "FletcherTable_TW");
             // A string category puts the piece in a build tab named after ModName, separate from
             // the vanilla tabs.
-            forge_tw.Category.Set(ModName);
+            fletcherTable.Category.Set(ModName);
             // PieceManager.CraftingTable is written out in full because the bare name
             // CraftingTable is aliased to ItemManager's enum at the top of the file. The two enums
             // are different types. Build pieces need the PieceManager one, and items below need
             // the ItemManager one.
-            forge_tw.Crafting.Set(PieceManager.CraftingTable.Workbench);
+            fletcherTable.Crafting.Set(PieceManager.CraftingTable.Workbench);
             // The third argument of RequiredItems.Add is PieceManager's recover flag. It is true
             // on every material of every piece here, so dismantling any of these pieces gives its
             // build cost back.
-            forge_tw.RequiredItems.Add("Bronze", 6, true);
-            forge_tw.RequiredItems.Add("RoundLog", 10, true);
-            forge_tw.RequiredItems.Add("LeatherScraps", 6, true);
-            forge_tw.RequiredItems.Add("DeerHide", 4, true);
+            fletcherTable.RequiredItems.Add("Bronze", 6, true);
+            fletcherTable.RequiredItems.Add("RoundLog", 10, true);
+            fletcherTable.RequiredItems.Add("LeatherScraps", 6, true);
+            fletcherTable.RequiredItems.Add("DeerHide", 4, true);
             // The table's CraftingStation component is kept on the plugin. GetComponent returns
             // null if the prefab in the bundle has no CraftingStation, and the field would then
             // hold null.
-            FletcherStation = forge_tw.Prefab.GetComponent<CraftingStation>();
+            FletcherStation = fletcherTable.Prefab.GetComponent<CraftingStation>();
 
             // The extensions are numbered by material tier: ext1 takes Bronze, ext2 TrollBone_TW,
             // ext3 Iron and RottenPelt_TW, ext4 Silver and Obsidian.
-            BuildPiece forge_tw_ext1 = new BuildPiece(packageName, "FletcherTable_ext1_TW");
-            forge_tw_ext1.Category.Set(ModName);
+            BuildPiece fletcherTable_ext1 = new BuildPiece(packageName, "FletcherTable_ext1_TW");
+            fletcherTable_ext1.Category.Set(ModName);
             // Built with the fletcher table as the required station. The string refers to the
             // BuildPiece created above.
-            forge_tw_ext1.Crafting.Set("FletcherTable_TW");
-            forge_tw_ext1.RequiredItems.Add("Bronze", 4, true);
-            forge_tw_ext1.RequiredItems.Add("FineWood", 12, true);
-            forge_tw_ext1.RequiredItems.Add("BronzeNails", 20, true);
-            forge_tw_ext1.RequiredItems.Add("DeerHide", 4, true);
+            fletcherTable_ext1.Crafting.Set("FletcherTable_TW");
+            fletcherTable_ext1.RequiredItems.Add("Bronze", 4, true);
+            fletcherTable_ext1.RequiredItems.Add("FineWood", 12, true);
+            fletcherTable_ext1.RequiredItems.Add("BronzeNails", 20, true);
+            fletcherTable_ext1.RequiredItems.Add("DeerHide", 4, true);
 
-            BuildPiece forge_tw_ext2 = new BuildPiece(packageName, "FletcherTable_ext2_TW");
-            forge_tw_ext2.Category.Set(ModName);
-            forge_tw_ext2.Crafting.Set("FletcherTable_TW");
-            forge_tw_ext2.RequiredItems.Add("BronzeNails", 20, true);
-            forge_tw_ext2.RequiredItems.Add("RoundLog", 8, true);
-            forge_tw_ext2.RequiredItems.Add("TrollHide", 10, true);
+            BuildPiece fletcherTable_ext2 = new BuildPiece(packageName, "FletcherTable_ext2_TW");
+            fletcherTable_ext2.Category.Set(ModName);
+            fletcherTable_ext2.Crafting.Set("FletcherTable_TW");
+            fletcherTable_ext2.RequiredItems.Add("BronzeNails", 20, true);
+            fletcherTable_ext2.RequiredItems.Add("RoundLog", 8, true);
+            fletcherTable_ext2.RequiredItems.Add("TrollHide", 10, true);
             // TrollBone_TW is this mod's own material. Its only source in this method is the Troll
             // drop (85%, one or two) added in the Materials section, so building this extension
             // depends on that drop.
-            forge_tw_ext2.RequiredItems.Add("TrollBone_TW", 2, true);
+            fletcherTable_ext2.RequiredItems.Add("TrollBone_TW", 2, true);
 
-            BuildPiece forge_tw_ext3 = new BuildPiece(packageName, "FletcherTable_ext3_TW");
-            forge_tw_ext3.Category.Set(ModName);
-            forge_tw_ext3.Crafting.Set("FletcherTable_TW");
-            forge_tw_ext3.RequiredItems.Add("Iron", 10, true);
-            forge_tw_ext3.RequiredItems.Add("ElderBark", 10, true);
-            forge_tw_ext3.RequiredItems.Add("IronNails", 40, true);
+            BuildPiece fletcherTable_ext3 = new BuildPiece(packageName, "FletcherTable_ext3_TW");
+            fletcherTable_ext3.Category.Set(ModName);
+            fletcherTable_ext3.Crafting.Set("FletcherTable_TW");
+            fletcherTable_ext3.RequiredItems.Add("Iron", 10, true);
+            fletcherTable_ext3.RequiredItems.Add("ElderBark", 10, true);
+            fletcherTable_ext3.RequiredItems.Add("IronNails", 40, true);
             // RottenPelt_TW gets no recipe in this method. Its sources are the Draugr,
             // Draugr_Ranged and Draugr_Elite drops added in the Materials section.
-            forge_tw_ext3.RequiredItems.Add("RottenPelt_TW", 4, true);
+            fletcherTable_ext3.RequiredItems.Add("RottenPelt_TW", 4, true);
 
-            BuildPiece forge_tw_ext4 = new BuildPiece(packageName, "FletcherTable_ext4_TW");
-            forge_tw_ext4.Category.Set(ModName);
-            forge_tw_ext4.Crafting.Set("FletcherTable_TW");
-            forge_tw_ext4.RequiredItems.Add("Silver", 14, true);
-            forge_tw_ext4.RequiredItems.Add("FineWood", 10, true);
-            forge_tw_ext4.RequiredItems.Add("Obsidian", 8, true);
-            forge_tw_ext4.RequiredItems.Add("WolfPelt", 4, true);
+            BuildPiece fletcherTable_ext4 = new BuildPiece(packageName, "FletcherTable_ext4_TW");
+            fletcherTable_ext4.Category.Set(ModName);
+            fletcherTable_ext4.Crafting.Set("FletcherTable_TW");
+            fletcherTable_ext4.RequiredItems.Add("Silver", 14, true);
+            fletcherTable_ext4.RequiredItems.Add("FineWood", 10, true);
+            fletcherTable_ext4.RequiredItems.Add("Obsidian", 8, true);
+            fletcherTable_ext4.RequiredItems.Add("WolfPelt", 4, true);
 
             BuildPiece Blackforge_ext3_tw = new BuildPiece(packageName, "BlackForge_ext3_TW");
             // The two black-forge extensions go in the vanilla Crafting build tab instead of the
